@@ -1,6 +1,7 @@
 // Stand-in for the sign-in and leaderboard service's SDK (see README.md): the phone's account is PLAY_GAMES_ACCOUNT.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -9,13 +10,13 @@ namespace GooglePlayGames
 {
 	/// <summary>
 	/// Signing in succeeds when the phone has an account, named by the environment variable
-	/// PLAY_GAMES_ACCOUNT. The service keeps each account's best score per leaderboard and the
-	/// achievements it unlocked; it answers true only to a signed-in player.
+	/// PLAY_GAMES_ACCOUNT. The service keeps, in playgames.txt in the working directory, each
+	/// account's best score per leaderboard and the achievements it unlocked; it answers true only
+	/// to a signed-in player.
 	/// </summary>
 	public class PlayGamesPlatform : ISocialPlatform
 	{
-		static readonly Dictionary<string, Dictionary<string, long>> leaderboards = new Dictionary<string, Dictionary<string, long>>();
-		static readonly HashSet<(string, string)> achievements = new HashSet<(string, string)>();
+		const string Path = "playgames.txt";
 
 		readonly LocalUser user = new LocalUser();
 
@@ -36,16 +37,29 @@ namespace GooglePlayGames
 			get { return user; }
 		}
 
+		/// <summary>
+		/// The service's records, one a line: score, leaderboard, account, best score; or
+		/// achievement, achievement id, account.
+		/// </summary>
+		static List<string[]> Records()
+		{
+			return File.Exists(Path) ? File.ReadAllLines(Path).Select(line => line.Split('\t')).ToList() : new List<string[]>();
+		}
+
+		static void Keep(List<string[]> records)
+		{
+			File.WriteAllLines(Path, records.Select(record => string.Join("\t", record)));
+		}
+
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
 			if (user.authenticated)
 			{
-				if (!leaderboards.ContainsKey(board))
-				{
-					leaderboards[board] = new Dictionary<string, long>();
-				}
-				leaderboards[board].TryGetValue(user.account, out long best);
-				leaderboards[board][user.account] = Math.Max(best, score);
+				List<string[]> records = Records();
+				string[] best = records.FirstOrDefault(record => record[0] == "score" && record[1] == board && record[2] == user.account);
+				records.Remove(best);
+				records.Add(new[] { "score", board, user.account, Math.Max(score, best == null ? score : long.Parse(best[3])).ToString() });
+				Keep(records);
 				Console.WriteLine("Play Games: score " + score + " reported to " + board);
 			}
 			callback?.Invoke(user.authenticated);
@@ -55,7 +69,10 @@ namespace GooglePlayGames
 		{
 			if (user.authenticated && progress >= 100)
 			{
-				achievements.Add((user.account, achievementID));
+				List<string[]> records = Records();
+				records.RemoveAll(record => record[0] == "achievement" && record[1] == achievementID && record[2] == user.account);
+				records.Add(new[] { "achievement", achievementID, user.account });
+				Keep(records);
 				Console.WriteLine("Play Games: achievement " + achievementID + " unlocked");
 			}
 			callback?.Invoke(user.authenticated);
@@ -64,12 +81,9 @@ namespace GooglePlayGames
 		public void ShowLeaderboardUI(string leaderboardId)
 		{
 			Console.WriteLine("Play Games: leaderboard " + leaderboardId);
-			if (leaderboards.TryGetValue(leaderboardId, out Dictionary<string, long> scores))
+			foreach (string[] record in Records().Where(record => record[0] == "score" && record[1] == leaderboardId).OrderByDescending(record => long.Parse(record[3])))
 			{
-				foreach (KeyValuePair<string, long> entry in scores.OrderByDescending(entry => entry.Value))
-				{
-					Console.WriteLine("  " + entry.Key + " " + entry.Value);
-				}
+				Console.WriteLine("  " + record[2] + " " + record[3]);
 			}
 		}
 

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using ObleLor.PirateBomb.Inicio;
 using Xunit;
 
 namespace ObleLor.PirateBomb.Tests
@@ -16,6 +19,23 @@ namespace ObleLor.PirateBomb.Tests
 				Assert.Contains("Puntuacion Maxima Texto: 12", texto);
 				Assert.Contains("Puntuacion Acumulada Texto: 30", texto);
 				Assert.True(sesion.Anfitrion.Press("Boton Jugar"));
+			}
+		}
+
+		[Fact]
+		public void ElArranqueDiceQueComandosYBotonesNoConoce()
+		{
+			using(Sesion sesion = new Sesion())
+			{
+				TextReader entrada = Console.In;
+				Console.SetIn(new StringReader("salta\nespera 4\npulsa Boton Nada\npulsa Boton Seleccionar\n"));
+				Programa.Main();
+				Console.SetIn(entrada);
+				string texto = sesion.Nuevo();
+
+				Assert.Contains("Comando desconocido: 'salta'", texto);
+				Assert.Contains("No hay ningun boton 'Boton Nada' en la pantalla", texto);
+				Assert.Contains("No hay ningun boton 'Boton Seleccionar' en la pantalla", texto);
 			}
 		}
 	}

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using ObleLor.PirateBomb.Inicio;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -66,21 +67,31 @@ namespace ObleLor.PirateBomb.Tests
 		}
 
 		/// <summary>
-		/// Plays a round without touching, until the menu is back; returns the round's score and
-		/// leaves what it printed to Nuevo.
+		/// The scene's live component of that type, and of that object's name when one is given.
 		/// </summary>
-		public int Partida()
+		public T Componente<T>(string nombre = null) where T : Component
 		{
+			return Runtime.Live<T>().Single(componente => nombre == null || componente.name == nombre);
+		}
+
+		/// <summary>
+		/// Plays a round without touching until the bomb dies, puts the given score on the HUD if
+		/// any, and waits until the menu is back; returns the end panel's score.
+		/// </summary>
+		public int Partida(int? puntuacion = null)
+		{
+			int muertes = Preferencias.Muertes;
 			Pulsa("Boton Jugar");
-			string texto = "";
-			for(int segundo = 0; segundo < 600 && !texto.Contains("Puntuacion Final Texto: "); segundo++)
+			for(int fotograma = 0; fotograma < 36000 && Preferencias.Muertes == muertes; fotograma++)
 			{
-				Anfitrion.Run(1);
-				texto = salida.ToString().Substring(leido);
+				Anfitrion.Run(1f / 60);
 			}
-			Anfitrion.Run(1);
-			string final = texto.Split('\n').Single(linea => linea.StartsWith("Puntuacion Final Texto: "));
-			return int.Parse(final.Substring("Puntuacion Final Texto: ".Length));
+			if(puntuacion.HasValue)
+			{
+				Componente<UIJuego>().MonedasRecogidas = puntuacion.Value;
+			}
+			Anfitrion.Run(2);
+			return int.Parse(Componente<Text>("Puntuacion Final Texto").text);
 		}
 
 		public void Dispose()

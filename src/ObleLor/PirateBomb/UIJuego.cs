@@ -91,10 +91,6 @@ namespace ObleLor.PirateBomb
 						Sonidos.NuevoRecord ();
 					}
 
-					// Saved after the record check, so a new best score is stored together with
-					// the added points.
-					Preferencias.Guarda ();
-
 					textoPuntuacionFinal.text = puntuacion.ToString ();
 
 					GestorGameAnalytics.FinPartida (puntuacion);
@@ -106,6 +102,10 @@ namespace ObleLor.PirateBomb
 					if (puntuacion >= 25 && Preferencias.Logros [1] == false) {
 						GestorGooglePlay.Logro (1);
 					}
+
+					// Saved after the record and achievement checks, so a new best score and the
+					// achievements just confirmed are stored together with the added points.
+					Preferencias.Guarda ();
 
 					if (Preferencias.GoogleLogueado == true) {
 						GestorGooglePlay.NuevaPuntuacion (puntuacion, GestorGooglePlay.RankingGeneral, 
