@@ -25,7 +25,7 @@ namespace ObleLor.PirateBomb.Inicio
 		#region PRIVADOS
 		static void Ejecuta(EngineHost anfitrion, string linea)
 		{
-			string[] partes = linea.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			string[] partes = linea.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 			float segundos;
 
 			if(partes.Length == 0)

@@ -56,11 +56,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Color
@@ -91,11 +86,6 @@ namespace UnityEngine
 		public static Color operator *(Color a, float d)
 		{
 			return new Color(a.r * d, a.g * d, a.b * d, a.a * d);
-		}
-
-		public override string ToString()
-		{
-			return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
 		}
 	}
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine.EventSystems;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 
 namespace UnityEngine
