@@ -53,7 +53,7 @@ namespace UnityEngine
 				&& (!(component is Behaviour behaviour) || behaviour.enabled);
 		}
 
-		internal static IEnumerable<T> Live<T>() where T : Component
+		internal static List<T> Live<T>() where T : Component
 		{
 			return components.OfType<T>().Where(Live).ToList();
 		}
@@ -299,7 +299,7 @@ namespace UnityEngine
 		/// </summary>
 		static void Triggers()
 		{
-			List<Collider2D> colliders = Live<Collider2D>().ToList();
+			List<Collider2D> colliders = Live<Collider2D>();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			List<(Collider2D a, Collider2D b)> entering = new List<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)

@@ -4,16 +4,24 @@ namespace ObleLor.PirateBomb.Tests
 {
 	public class TiendaTests
 	{
+		/// <summary>
+		/// Opens the shop, moves to the second bomb, 10 points and locked, and presses select.
+		/// </summary>
+		static void SeleccionaLaSegunda(Sesion sesion)
+		{
+			sesion.Pulsa("Boton Desbloqueos");
+			sesion.Anfitrion.Run(1);
+			sesion.Pulsa("Boton Derecha");
+			sesion.Pulsa("Boton Seleccionar");
+			sesion.Anfitrion.Run(1);
+		}
+
 		[Fact]
 		public void UnaCompraYUnaEleccionSiguenTrasUnNuevoArranque()
 		{
 			using(Sesion sesion = new Sesion("punt_acu=30\n"))
 			{
-				sesion.Pulsa("Boton Desbloqueos");
-				sesion.Anfitrion.Run(1);
-				sesion.Pulsa("Boton Derecha");
-				sesion.Pulsa("Boton Seleccionar");
-				sesion.Anfitrion.Run(1);
+				SeleccionaLaSegunda(sesion);
 				sesion.Pulsa("Boton Seleccionar");
 				sesion.Anfitrion.Run(1);
 				string texto = sesion.Nuevo();
@@ -39,11 +47,7 @@ namespace ObleLor.PirateBomb.Tests
 		{
 			using(Sesion sesion = new Sesion("punt_acu=9\n"))
 			{
-				sesion.Pulsa("Boton Desbloqueos");
-				sesion.Anfitrion.Run(1);
-				sesion.Pulsa("Boton Derecha");
-				sesion.Pulsa("Boton Seleccionar");
-				sesion.Anfitrion.Run(1);
+				SeleccionaLaSegunda(sesion);
 				string texto = sesion.Nuevo();
 
 				Assert.Contains("No tienes pelas! Payo!", texto);
