@@ -36,6 +36,19 @@ namespace ObleLor.PirateBomb.Tests
 		}
 
 		[Fact]
+		public void MuertoConLosCarrilesLibresPasaAEsperarElToque()
+		{
+			using(Sesion sesion = new Sesion())
+			{
+				PantallaJuego juego = sesion.Componente<PantallaJuego>();
+				juego.Estado = PantallaJuego.EstadoJuego.Muerto;
+				sesion.Anfitrion.Run(0.2f);
+
+				Assert.Equal(PantallaJuego.EstadoJuego.MuertoEsperando, juego.Estado);
+			}
+		}
+
+		[Fact]
 		public void UnToqueGiraLaBombaYUnaPulsacionDeBotonNo()
 		{
 			using(Sesion sesion = new Sesion())

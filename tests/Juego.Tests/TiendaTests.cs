@@ -1,9 +1,23 @@
+using UnityEngine;
 using Xunit;
 
 namespace ObleLor.PirateBomb.Tests
 {
 	public class TiendaTests
 	{
+		/// <summary>
+		/// Counts the foam clip events that the chosen bomb's trigger starts.
+		/// </summary>
+		sealed class EspumaEspia : MonoBehaviour
+		{
+			public int veces;
+
+			void EspumaCambiada()
+			{
+				veces++;
+			}
+		}
+
 		/// <summary>
 		/// Opens the shop, moves to the second bomb, 10 points and locked, and presses select.
 		/// </summary>
@@ -32,7 +46,14 @@ namespace ObleLor.PirateBomb.Tests
 				Assert.Contains("Monedas Disponibles Texto: 20", texto);
 				Assert.Contains("analytics: BombaDesbloqueada:Pirata", texto);
 				Assert.Contains("analytics: BombaSeleccionada:Pirata", texto);
-				Assert.True(sesion.Anfitrion.Press("Boton Jugar"));
+
+				Animator espuma = sesion.Componente<Personaje>().transform.Find("Espuma").Find("Espuma Animacion").GetComponent<Animator>();
+				espuma.AddClip("Bomba 2", 0, "EspumaCambiada");
+				EspumaEspia espia = espuma.gameObject.AddComponent<EspumaEspia>();
+				sesion.Pulsa("Boton Jugar");
+				sesion.Anfitrion.Run(0.4f);
+
+				Assert.Equal(1, espia.veces);
 
 				sesion.Inicia();
 

@@ -138,7 +138,8 @@ namespace ObleLor.PirateBomb
 				Toque(Physics2D.GetRayIntersection(pointerRay)); 
 			}
 
-			if(estadoJuego == EstadoJuego.Jugando)
+			// Ticks go on after a death, so Tick can move the state on to MuertoEsperando.
+			if(estadoJuego == EstadoJuego.Jugando || estadoJuego == EstadoJuego.Muerto)
 			{
 				temporizador += Time.deltaTime;
 				temporizadorTick += Time.deltaTime;

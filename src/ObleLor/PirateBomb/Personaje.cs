@@ -79,7 +79,7 @@ namespace ObleLor.PirateBomb
 			// velocidad is reset here, but movement reads the Velocidad property, which depends
 			// only on difficulty.
 			velocidad = 500;
-			sentido = 1;
+			Sentido = 1;
 			
 			Estado = EstadoPersonaje.Esperando;
 			
@@ -135,6 +135,9 @@ namespace ObleLor.PirateBomb
 					animacionAnimator.SetTrigger("Invierte");
 					espuma.SetActive(true);
 					animacion.SetActive(true);
+					
+					// The foam is inactive in Resetea, so it takes the chosen bomb's trigger here.
+					espumaAnimator.SetTrigger("Bomba " + (DefinicionPersonajes.PersonajeActual + 1));
 				}
 				
 				
