@@ -25,7 +25,7 @@ namespace ObleLor.PirateBomb
 		{
 			// The score is sent as the event value, not in the event name, so scores can be
 			// aggregated.
-			Design.NewEvent("FinPartida", (float)puntuacion);
+			Design.NewEvent("FinPartida", puntuacion);
 		}
 		
 		public static void Logro(string logro)

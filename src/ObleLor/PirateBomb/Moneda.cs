@@ -27,7 +27,7 @@ namespace ObleLor.PirateBomb
 				
 				// The pickup effect is loaded from Resources and placed 7 units above the coin,
 				// under the same parent.
-				GameObject monedaCogida = Instantiate((GameObject)Resources.Load("Moneda Cogida")) as GameObject;
+				GameObject monedaCogida = Instantiate(Resources.Load("Moneda Cogida")) as GameObject;
 				monedaCogida.transform.parent = transform.parent;
 				monedaCogida.transform.localPosition = transform.localPosition + new Vector3(0, 7f, 0);
 				monedaCogida.name = "Moneda Cogida";
